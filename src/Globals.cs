@@ -13,6 +13,8 @@ namespace ZalvoBex
         private Globals()
         {
         }
+
+        private static ZalvoBex _ZalvoBex;
         
         internal static ZalvoBex ZalvoBex
         {

@@ -102,6 +102,10 @@ namespace ZalvoBex {
 		}
 
 		private void onBodyResizeEvent(object sender, EventArgs e) {
+			// Auto-scaling inside InitializeComponent resizes the body before the columns exist.
+			if(column.Count == 0)
+				return;
+
 			int width = (body.ClientSize.Width - 20) / 3;
 
 			column[ColumnType.SEND   ].Width = width;

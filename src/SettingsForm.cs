@@ -122,7 +122,7 @@ namespace ZalvoBex
             // Reached only when the connection status was OK.
             switch (ZalvoBex.SMSGateway.getLoginStatus())
             {
-                case SMSGatewayAPI.LoginStatus.OK:
+                case SMSGatewayAPI.LoginStatus.SUCCESFUL:
                     break;
                 case SMSGatewayAPI.LoginStatus.INCORRECT:
                     this.connectionMessage(ConnectionMessageIcon.WARNING, ZalvoBex.getLanguageText("settings_connection_window_connection_incorrect_content"));

@@ -375,11 +375,14 @@ namespace ZalvoBex.inc.gateway
 				Stream dataStream = response.GetResponseStream();
 
 				StreamReader reader = new StreamReader(dataStream);
+				string content = reader.ReadToEnd();
+				// Closing the response frees its connection for the next request.
+				response.Close();
 				APImessage message;
 
 				try
 				{
-					message = JsonConvert.DeserializeObject<APImessage>(reader.ReadToEnd());
+					message = JsonConvert.DeserializeObject<APImessage>(content);
 					this.connectionStatus = ConnectionStatus.OK;
 					this.updateVariables(message);
 					return message;
