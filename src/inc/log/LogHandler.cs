@@ -85,6 +85,8 @@ namespace ZalvoBex.inc.log
                                 csv.WriteField(le.Message);
                             }
                         }
+                        // The last row stays in the writer's buffer until it is flushed.
+                        csv.Flush();
                         // Reset only after all rows were written; an exception leaves it set, so
                         // the next timer tick retries the write.
                         this.newLog = false;
