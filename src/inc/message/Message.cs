@@ -71,6 +71,9 @@ namespace ZalvoBex.inc.message
 		{
 			if (!this.saved)
 			{
+				// Marked before writing, so a change made on another thread while the row is
+				// written marks the message unsaved again and the next save writes it.
+				this.saved = true;
 				try
 				{
 					if (this._id == 0)
@@ -93,7 +96,10 @@ namespace ZalvoBex.inc.message
 						if (ID != null && (long)ID > 0)
 						{
 							this._id = (long)ID;
-							this.saved = true;
+						}
+						else
+						{
+							this.saved = false;
 						}
 					}
 					else
@@ -111,7 +117,6 @@ namespace ZalvoBex.inc.message
 						cmd.Parameters.AddWithValue("@id", this._id);
 
 						cmd.ExecuteNonQuery();
-						this.saved = true;
 					}
 				}
 				catch (Exception)
