@@ -28,10 +28,11 @@ namespace ZalvoBex
             SendForm sendForm = ZalvoBex.Forms.openSend();
             if (sendForm != null)
             {
-                // The contacts selected in the active explorer become receivers.
+                // The contacts selected in the active explorer become receivers; as in the Send
+                // window's list, only those with a mobile number.
                 foreach (object item in ZalvoBex.App().ActiveExplorer().Selection)
                 {
-                    if (item is Outlook.ContactItem)
+                    if (item is Outlook.ContactItem && ((Outlook.ContactItem)item).MobileTelephoneNumber != null)
                     {
                         sendForm.addReceiver((Outlook.ContactItem)item);
                     }

@@ -54,7 +54,12 @@ namespace OutlookHost
             {
                 Button b = new Button { Text = (string)button.Attribute("label"), Name = (string)button.Attribute("id"), AutoSize = true };
                 string onAction = (string)button.Attribute("onAction");
-                b.Click += (s, e) => ribbon.GetType().GetMethod(onAction).Invoke(ribbon, new object[] { new RibbonControl(b.Name) });
+                b.Click += (s, e) =>
+                {
+                    // Like Office, an error in a ribbon callback is reported, not fatal.
+                    try { ribbon.GetType().GetMethod(onAction).Invoke(ribbon, new object[] { new RibbonControl(b.Name) }); }
+                    catch (System.Reflection.TargetInvocationException ex) { Console.Error.WriteLine(ex.InnerException); }
+                };
                 Buttons.Controls.Add(b);
             }
 

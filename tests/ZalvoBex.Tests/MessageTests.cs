@@ -139,7 +139,8 @@ namespace ZalvoBex.Tests
         [Fact]
         public void Send_button_takes_the_contacts_selected_in_Outlook_as_receivers()
         {
-            f.Ui(() => { f.Window.Contacts.ClearSelected(); f.Window.Contacts.SetSelected(0, true); });
+            // Dora has a mobile number, Frida has none.
+            f.Ui(() => { f.Window.Contacts.ClearSelected(); f.Window.Contacts.SetSelected(0, true); f.Window.Contacts.SetSelected(1, true); });
             SendForm form = OpenSend();
             Assert.Equal(new[] { "Dora Outlook 00491514445555" }, f.Ui(() => Receivers(form).Select(r => r.display + " " + r.label).ToArray()));
             f.Ui(() => { f.Window.Contacts.ClearSelected(); form.Close(); });
