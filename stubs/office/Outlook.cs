@@ -59,11 +59,10 @@ namespace Microsoft.Office.Interop.Outlook
     {
         public string FullName { get; set; }
         public string MobileTelephoneNumber { get; set; }
-        public string CompanyName { get; set; }
-
+        // The host's contacts have no company.
         public string FullNameAndCompany
         {
-            get { return string.IsNullOrEmpty(CompanyName) ? FullName : FullName + "\r\n" + CompanyName; }
+            get { return FullName; }
         }
     }
 }
