@@ -84,7 +84,8 @@ namespace ZalvoBex {
 		private void onMessageStatusChangeEvent(object sender, EventArgs e) {
 			Message message = (Message)sender;
 
-			messagesToSync.Add(message);
+			lock(messagesToSync)
+				messagesToSync.Add(message);
 		}
 
 		private void onHistoryFormResizeEvent(object sender, EventArgs e) {
@@ -163,36 +164,38 @@ namespace ZalvoBex {
 		}
 
 		private void syncMessageStatusTimer_Tick(object sender, EventArgs e) {
-			// For each buffered message, the first three checks remove it from columns whose
-			// status no longer matches, and the last three add it where it now belongs.
-			foreach(Message message in messagesToSync) {
-				if(column[ColumnType.SEND].contains(message) && message.status != Message.MessageStatus.SENT) {
-					column[ColumnType.SEND].remove(message);
+			lock(messagesToSync) {
+				// For each buffered message, the first three checks remove it from columns whose
+				// status no longer matches, and the last three add it where it now belongs.
+				foreach(Message message in messagesToSync) {
+					if(column[ColumnType.SEND].contains(message) && message.status != Message.MessageStatus.SENT) {
+						column[ColumnType.SEND].remove(message);
+					}
+
+					if(column[ColumnType.FAIL].contains(message) && message.status != Message.MessageStatus.FAIL) {
+						column[ColumnType.FAIL].remove(message);
+					}
+
+					if(column[ColumnType.WAIT].contains(message) && (message.status != Message.MessageStatus.READY && message.status != Message.MessageStatus.DELIVERY)) {
+						column[ColumnType.WAIT].remove(message);
+					}
+
+					if(message.status == Message.MessageStatus.SENT && !column[ColumnType.SEND].contains(message)) {
+						column[ColumnType.SEND].add(message);
+					}
+
+					if(message.status == Message.MessageStatus.FAIL && !column[ColumnType.FAIL].contains(message)) {
+						column[ColumnType.FAIL].add(message);
+					}
+
+					if((message.status == Message.MessageStatus.READY || message.status == Message.MessageStatus.DELIVERY)) {
+						column[ColumnType.WAIT].add(message);
+					}
 				}
 
-				if(column[ColumnType.FAIL].contains(message) && message.status != Message.MessageStatus.FAIL) {
-					column[ColumnType.FAIL].remove(message);
-				}
-
-				if(column[ColumnType.WAIT].contains(message) && (message.status != Message.MessageStatus.READY ||  message.status != Message.MessageStatus.DELIVERY)) {
-					column[ColumnType.WAIT].remove(message);
-				}
-
-				if(message.status == Message.MessageStatus.SENT && !column[ColumnType.SEND].contains(message)) {
-					column[ColumnType.SEND].add(message);
-				}
-
-				if(message.status == Message.MessageStatus.FAIL && !column[ColumnType.FAIL].contains(message)) {
-					column[ColumnType.FAIL].add(message);
-				}
-
-				if((message.status == Message.MessageStatus.READY || message.status == Message.MessageStatus.DELIVERY)) {
-					column[ColumnType.WAIT].add(message);
-				}
+				// Clearing the buffer makes each buffered change apply on a single tick only.
+				messagesToSync.Clear();
 			}
-
-			// Clearing the buffer makes each buffered change apply on a single tick only.
-			messagesToSync.Clear();
 		}
 
 		private void onBodyScrollEvent(object sender, System.Windows.Forms.ScrollEventArgs e) {
@@ -219,6 +222,8 @@ namespace ZalvoBex {
 			if(disposing && (components != null)) {
 				components.Dispose();
 			}
+			// The static event would keep the closed window alive and filling the buffer.
+			Message.StatusChangedEvent -= new EventHandler(onMessageStatusChangeEvent);
 			base.Dispose(disposing);
 		}
 

@@ -31,38 +31,48 @@ namespace ZalvoBex {
 
             LogDataGridView.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
 
+			// The handler's list below already holds what a closed window left buffered.
+			lock(newlogs)
+				newlogs.Clear();
 			LogHandler.LogEntityAddEvent += new System.EventHandler(onLogEntityAddEvent);
 
-			foreach(LogEntity _log in log.getHandler().getLogs()) {
-                // Level is compared as a string with the name of the DEBUG enum value. The debug
-                // setting is read for each entry, so switching it changes only rows added
-                // afterwards.
-                if(!_log.Level.Equals(Log.LogType.DEBUG.ToString()) || ZalvoBex.Settings.debug)
-					LogDataGridView.Rows.Add(new object[] { _log.TimeStamp, _log.Level, _log.Object, _log.Message });
+			lock(log.getHandler().getLogs()) {
+				foreach(LogEntity _log in log.getHandler().getLogs()) {
+	                // Level is compared as a string with the name of the DEBUG enum value. The debug
+	                // setting is read for each entry, so switching it changes only rows added
+	                // afterwards.
+	                if(!_log.Level.Equals(Log.LogType.DEBUG.ToString()) || ZalvoBex.Settings.debug)
+						LogDataGridView.Rows.Add(new object[] { _log.TimeStamp, _log.Level, _log.Object, _log.Message });
+				}
 			}
 		}
 
 		private void onLogEntityAddEvent(object sender, EventArgs e) {
 			LogEntity log = (LogEntity)sender;
 
-			newlogs.Add(log);
+			lock(newlogs)
+				newlogs.Add(log);
 		}
 
 		private void onUpdateTimerTickEvent(object sender, EventArgs e) {
-			foreach(LogEntity _log in newlogs) {
-                if (!_log.Level.Equals(Log.LogType.DEBUG.ToString()) || ZalvoBex.Settings.debug)
-                    LogDataGridView.Rows.Add(new object[] { _log.TimeStamp, _log.Level, _log.Object, _log.Message });
-			}
+			lock(newlogs) {
+				foreach(LogEntity _log in newlogs) {
+	                if (!_log.Level.Equals(Log.LogType.DEBUG.ToString()) || ZalvoBex.Settings.debug)
+	                    LogDataGridView.Rows.Add(new object[] { _log.TimeStamp, _log.Level, _log.Object, _log.Message });
+				}
 
-			// Clearing after the loop makes each buffered entry go into the grid on a single tick
-			// only.
-			newlogs.Clear();
+				// Clearing after the loop makes each buffered entry go into the grid on a single tick
+				// only.
+				newlogs.Clear();
+			}
 		}
 
 		protected override void Dispose(bool disposing) {
 			if(disposing && (components != null)) {
 				components.Dispose();
 			}
+			// The static event would keep the closed window alive and filling the buffer.
+			LogHandler.LogEntityAddEvent -= new System.EventHandler(onLogEntityAddEvent);
 			base.Dispose(disposing);
 		}
 

@@ -368,11 +368,11 @@ namespace ZalvoBex
         private void Message_textBox_TextChanged(object sender, EventArgs e)
         {
             // The title template holds %m for the message count and %c for the characters in the
-            // last part. For example, 170 characters gives 170/160+1 = 2 messages and 170%160 = 10
-            // characters.
+            // last part. For example, 170 characters gives 169/160+1 = 2 messages and 169%160+1 = 10
+            // characters, and 160 characters give one full message.
             string title = ZalvoBex.getLanguageText("Sendform_message_groupBox");
             //write the message count and the characters of the last SMS paket to the group box title.
-            message_groupBox.Text = title.Replace("%m", Convert.ToString(Message_textBox.Text.Length / 160 + 1)).Replace("%c", Convert.ToString(Message_textBox.Text.Length % 160));
+            message_groupBox.Text = title.Replace("%m", Convert.ToString((Message_textBox.Text.Length - 1) / 160 + 1)).Replace("%c", Convert.ToString((Message_textBox.Text.Length - 1) % 160 + 1));
         }
 
         private void send_button_ClickEvent(object sender, EventArgs e)

@@ -83,6 +83,7 @@ namespace ZalvoBex
             resources.ApplyResources(this.settings_use_ssl_checkbox, "settings_use_ssl_checkbox");
             this.settings_use_ssl_checkbox.Name = "settings_use_ssl_checkbox";
             this.settings_use_ssl_checkbox.UseVisualStyleBackColor = true;
+            this.settings_use_ssl_checkbox.CheckedChanged += new System.EventHandler(this.settings_use_ssl_checkbox_CheckedChanged);
             // 
             // applyButton
             // 

@@ -1,10 +1,10 @@
 /*
  * Gateway settings dialog: the constructor shows the connection status, and the Load handler fills
  * localized captions plus saved gateway and retention values. The apply button's caption doubles
- * as a state flag. Editing a credential field turns the caption to apply. Clicking apply then
- * saves the fields, hands them to the gateway and re-runs the status check. Clicking again closes
- * the form. The retention spinners and the contact-cache button skip that flag and save settings
- * at once.
+ * as a state flag. Editing a credential field or the SSL box turns the caption to apply. Clicking
+ * apply then saves the fields, hands them to the gateway and re-runs the status check. Clicking
+ * again closes the form. The retention spinners and the contact-cache button skip that flag and
+ * save settings at once.
  */
 using ZalvoBex.inc.gateway;
 using ZalvoBex.inc.log;
@@ -53,11 +53,13 @@ namespace ZalvoBex
             this.settings_use_ssl_checkbox.Text = ZalvoBex.getLanguageText("settingsform_use_ssl_label");
 
             // Assigning text raises each textbox's TextChanged when the value differs from the
-            // current text, and those handlers switch the button caption to apply.
+            // current text, and those handlers switch the button caption to apply, so the caption
+            // is set back to close afterwards: saved values are nothing to apply.
             this.settings_ip_textbox.Text = ZalvoBex.Settings.gw_ip;
             this.settings_user_textbox.Text = ZalvoBex.Settings.gw_user;
             this.settings_password_textbox.Text = ZalvoBex.Settings.gw_password;
             this.settings_use_ssl_checkbox.Checked = ZalvoBex.Settings.gw_use_ssl;
+            this.applyButton.Text = ZalvoBex.getLanguageText("global_close");
 
             // Saved values must lie within the designer range of 1 to 999, or NumericUpDown
             // throws; a value other than the designer default of 30 raises ValueChanged, which
@@ -81,6 +83,11 @@ namespace ZalvoBex
         }
 
         private void settings_password_textbox_TextChanged(object sender, EventArgs e)
+        {
+            this.applyButton.Text = ZalvoBex.getLanguageText("global_apply");
+        }
+
+        private void settings_use_ssl_checkbox_CheckedChanged(object sender, EventArgs e)
         {
             this.applyButton.Text = ZalvoBex.getLanguageText("global_apply");
         }

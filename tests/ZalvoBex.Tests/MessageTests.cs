@@ -123,8 +123,11 @@ namespace ZalvoBex.Tests
             f.Ui(() => Click(panel.Controls[3].Controls.OfType<PictureBox>().First(p => p.Location == new System.Drawing.Point(9, 73))));
             Assert.Equal(new[] { "Ben Krause" }, f.Ui(() => Receivers(form)[3].contacts.Select(c => c.name).ToArray()));
             Assert.Equal("Empfänger (3)", f.Ui(() => receivers.Text));
-            f.Ui(() => Click(panel.Controls[0].Controls.OfType<PictureBox>().First(p => p.Location == new System.Drawing.Point(139, 2))));
+            Control firstRow = f.Ui(() => panel.Controls[0]);
+            f.Ui(() => Click(firstRow.Controls.OfType<PictureBox>().First(p => p.Location == new System.Drawing.Point(139, 2))));
             Assert.Equal(4, f.Ui(() => Receivers(form).Count));
+            // The rows drawn before are disposed, not only taken off the panel.
+            Assert.True(f.Ui(() => firstRow.IsDisposed));
 
             TextBox text = Get<TextBox>(form, "Message_textBox");
             Button send = Get<Button>(form, "send_button");
@@ -214,7 +217,10 @@ namespace ZalvoBex.Tests
                 Call(history, "onMouseWheelEvent", body, new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
             });
             Assert.Equal(before + 1, shown());
-            f.Ui(() => history.Close());
+
+            // A closed window no longer collects status changes.
+            f.Ui(() => { history.Close(); Message last = ZalvoBex.Sender.get().Last(); last.status = last.status; });
+            Assert.Empty(f.Ui(() => Get<List<Message>>(history, "messagesToSync")));
         }
 
         [Fact]
@@ -248,6 +254,11 @@ namespace ZalvoBex.Tests
             Message[] before = f.Ui(() => ZalvoBex.Sender.get().ToArray());
 
             MessageHandler restarted = f.Ui(() => new MessageHandler());
+            // Asked while the rows are still loading on another thread.
+            int loadedSent = before.Count(m => m.status == Message.MessageStatus.SENT);
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (restarted.get(Message.MessageStatus.SENT).Count < loadedSent)
+                Assert.True(DateTime.Now < end);
             f.Ui(() => ((DispatcherTimer)typeof(MessageHandler).GetField("updateTimer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Stop());
             Func<Message, string> row = m => m.id + " " + m.uid + " " + m.status + " " + m.mode + " " + m.Contact.name + " " + m.Contact.number + " " + m.message + " " + m.Date.ToString("yyyy-MM-dd HH:mm:ss.fff");
             string[] expected = before.Where(m => m.status != Message.MessageStatus.DELETE).Select(row).OrderBy(r => r).ToArray();

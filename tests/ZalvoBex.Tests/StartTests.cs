@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Xunit;
 using ZalvoBex.inc.gateway;
 using ZalvoBex.inc.language;
+using ZalvoBex.inc.log;
 using static ZalvoBex.Tests.AddInFixture;
 
 namespace ZalvoBex.Tests
@@ -88,7 +89,13 @@ namespace ZalvoBex.Tests
 
             Assert.Equal(f.Host, f.Ui(() => host.Text));
             Assert.Equal("demo", f.Ui(() => user.Text));
-            Assert.False(f.Ui(() => Get<CheckBox>(form, "settings_use_ssl_checkbox").Checked));
+            CheckBox ssl = Get<CheckBox>(form, "settings_use_ssl_checkbox");
+            Assert.False(f.Ui(() => ssl.Checked));
+
+            // Ticking only the SSL box is a change to apply as well; the stand-in speaks no TLS.
+            f.Ui(() => { ssl.Checked = true; Assert.Equal("Apply", apply.Text); apply.PerformClick(); ssl.Checked = false; });
+            Assert.True(Properties.Settings.Default.gw_use_ssl);
+            Assert.Equal("No connection to the SMS gateway.", f.Ui(() => status.Text));
 
             using (FakeServer noApi = new FakeServer(true), silent = new FakeServer(false))
             {
@@ -101,6 +108,8 @@ namespace ZalvoBex.Tests
             Assert.Equal(f.Host, Properties.Settings.Default.gw_ip);
             Assert.Equal("wrong", Properties.Settings.Default.gw_password);
             Assert.Equal("This user is barred.", applyWith("https://" + f.Host, "barred", "barred"));
+            // A password with characters that URLs reserve reaches the gateway as typed.
+            Assert.Equal("The Outlook licence is missing.", applyWith(f.Host, "kunde", "P&ss+w#rd"));
             // The gateway refuses every licence, so a good login ends at the missing licence.
             Assert.Equal("The Outlook licence is missing.", applyWith(f.Host, "demo", "demo"));
             Assert.Equal(SMSGatewayAPI.LoginStatus.SUCCESFUL, ZalvoBex.SMSGateway.getLoginStatus());
@@ -169,11 +178,59 @@ namespace ZalvoBex.Tests
 
             ZalvoBex.Log("LogTest").error("after the window");
             WaitUntil(() => rows().Contains("ERROR after the window"), 5);
+
+            // Logged as the window closes, before its timer took it, and after it opened again:
+            // each shows once in the new window.
+            f.Ui(() => { ZalvoBex.Log("LogTest").warning("while closing"); log.Close(); ZalvoBex.Forms.openLog(); });
+            log = f.OpenForm<LogForm>();
+            grid = Get<DataGridView>(log, "LogDataGridView");
+            ZalvoBex.Log("LogTest").warning("after reopening");
+            WaitUntil(() => rows().Contains("WARNING after reopening"), 5);
+            Thread.Sleep(300);
+            Assert.Single(rows(), "WARNING while closing");
+            Assert.Single(rows(), "WARNING after reopening");
             f.Ui(() => { settings.debug = true; log.Close(); ZalvoBex.Forms.openLog(); });
             log = f.OpenForm<LogForm>();
             grid = Get<DataGridView>(log, "LogDataGridView");
             Assert.Contains(rows(), r => r.StartsWith("DEBUG Initialize log for"));
             f.Ui(() => { settings.debug = false; log.Close(); });
+        }
+
+        [Fact]
+        public void Log_entries_added_on_another_thread_while_saving_all_reach_the_file()
+        {
+            string directory = Path.Combine(f.Temp, "log-threads");
+            LogHandler handler = new LogHandler(directory);
+            // Saved here alone, not also by its timer, which would open the same file at once.
+            ((System.Timers.Timer)typeof(LogHandler).GetField("saveTimer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Enabled = false;
+            Thread writer = new Thread(() =>
+            {
+                for (int i = 0; i < 1000; i++)
+                {
+                    handler.addLog(new LogEntity { TimeStamp = "", Level = "INFO", Object = "Writer", Message = "entry " + i });
+                    Thread.Sleep(1);
+                }
+            });
+            writer.Start();
+            while (writer.IsAlive)
+                handler.save();
+            handler.save();
+            // A failed save would have logged an error of its own under "Log".
+            Assert.DoesNotContain(handler.getLogs(), l => l.Object == "Log");
+            Assert.Equal(1001, File.ReadAllLines(Directory.GetFiles(directory).Single()).Length);
+        }
+
+        [Fact]
+        public void A_database_folder_that_cannot_be_made_leaves_the_database_closed()
+        {
+            string blocker = Path.Combine(f.Temp, "blocker");
+            File.WriteAllText(blocker, "");
+            Func<bool> open = () => new Database(Path.Combine(blocker, "data"), "ZalvoBex.sqlite").isOpen;
+            Assert.False(open());
+            // Its finalizer runs without a connection to close.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.Contains(ZalvoBex.Log("StartTests").getHandler().getLogs().ToArray(), l => l.Level == "ERROR" && l.Message.StartsWith("Cannot connect to Database"));
         }
 
         [Fact]

@@ -51,7 +51,10 @@ namespace ZalvoBex.form.history
 
         public void set(List<Message> messages)
         {
-            // set replaces all rows and does not check the given list for duplicates.
+            // set replaces all rows and does not check the given list for duplicates. The old rows
+            // are disposed, as remove does.
+            for (int i = this.Controls.Count - 1; i >= 0; i--)
+                this.Controls[i].Dispose();
             this.Controls.Clear();
 
             foreach (Message message in messages)

@@ -57,6 +57,9 @@ namespace ZalvoBex.form.send
 
         public void update()
         {
+            // Disposed, not only removed, so the old rows give back their window handles.
+            for (int i = this.controls.Count - 1; i >= 0; i--)
+                this.controls[i].Dispose();
             this.controls.Clear();
 
             foreach (Receivertem vi in items2send)

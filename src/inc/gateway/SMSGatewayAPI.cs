@@ -95,6 +95,8 @@ namespace ZalvoBex.inc.gateway
 				}
 			});
 			thread.SetApartmentState(ApartmentState.STA);
+			// A background thread, so the polling ends with the application.
+			thread.IsBackground = true;
 			thread.Start();
 		}
 
@@ -346,8 +348,8 @@ namespace ZalvoBex.inc.gateway
 
 		private APImessage webRequest(Hashtable args)
 		{
-			args["username"] = this.username;
-			args["password"] = this.password;
+			args["username"] = HttpUtility.UrlEncode(this.username);
+			args["password"] = HttpUtility.UrlEncode(this.password);
 
 			string protocol = "http://";
 			if (useSSL)

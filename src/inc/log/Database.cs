@@ -32,6 +32,7 @@ namespace ZalvoBex.inc.log
             } catch (Exception e)
             {
                 log.error("Cannot connect to Database: " + e);
+                return;
             }
 
             try
@@ -48,8 +49,8 @@ namespace ZalvoBex.inc.log
 
         ~Database()
         {
-            connection.Close();
-            connection.Dispose();
+            connection?.Close();
+            connection?.Dispose();
         }
 
         /// <summary>
@@ -62,8 +63,8 @@ namespace ZalvoBex.inc.log
 
         public void Dispose()
         {
-            connection.Close();
-            connection.Dispose();
+            connection?.Close();
+            connection?.Dispose();
         }
     }
 }

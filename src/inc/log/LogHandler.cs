@@ -74,22 +74,27 @@ namespace ZalvoBex.inc.log
                         var csv = new CsvWriter(writer);
                         csv.Configuration.Delimiter = ";";
                         csv.WriteHeader<LogEntity>();
-                        foreach (var le in getLogs())
+                        // addLog takes the same lock, so no entry is added while the rows are
+                        // written, and one added afterwards sets newLog again.
+                        lock (logs)
                         {
-                            if (le != null)
+                            foreach (var le in getLogs())
                             {
-                                csv.NextRecord();
-                                csv.WriteField(le.TimeStamp);
-                                csv.WriteField(le.Level);
-                                csv.WriteField(le.Object);
-                                csv.WriteField(le.Message);
+                                if (le != null)
+                                {
+                                    csv.NextRecord();
+                                    csv.WriteField(le.TimeStamp);
+                                    csv.WriteField(le.Level);
+                                    csv.WriteField(le.Object);
+                                    csv.WriteField(le.Message);
+                                }
                             }
+                            // The last row stays in the writer's buffer until it is flushed.
+                            csv.Flush();
+                            // Reset only after all rows were written; an exception leaves it set, so
+                            // the next timer tick retries the write.
+                            this.newLog = false;
                         }
-                        // The last row stays in the writer's buffer until it is flushed.
-                        csv.Flush();
-                        // Reset only after all rows were written; an exception leaves it set, so
-                        // the next timer tick retries the write.
-                        this.newLog = false;
                     }
                 }
                 catch (Exception e)
@@ -102,7 +107,8 @@ namespace ZalvoBex.inc.log
                     le.TimeStamp = DateTime.Now.ToString();
                     le.Message = e.Message + "\n" + Path.Combine(path, file);
 
-                    logs.Add(le);
+                    lock (logs)
+                        logs.Add(le);
                     triggerLogEntityAddEvent(le);
                 }
             }
@@ -115,9 +121,12 @@ namespace ZalvoBex.inc.log
 
         internal void addLog(LogEntity le)
         {
-            this.logs.Add(le);
-            triggerLogEntityAddEvent(le);
-            this.newLog = true;
+            lock (logs)
+            {
+                this.logs.Add(le);
+                triggerLogEntityAddEvent(le);
+                this.newLog = true;
+            }
         }
 
         private void _addLog(Log.LogType type, string message)

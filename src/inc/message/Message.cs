@@ -78,7 +78,7 @@ namespace ZalvoBex.inc.message
 				{
 					if (this._id == 0)
 					{
-						SqliteCommand cmd = database.command("INSERT INTO message (uid, status, mode, message, contact, number, date) VALUES (@uid, @status, @mode, @message, @contact, @number, @date)");
+						using SqliteCommand cmd = database.command("INSERT INTO message (uid, status, mode, message, contact, number, date) VALUES (@uid, @status, @mode, @message, @contact, @number, @date)");
 						cmd.Prepare();
 
 						cmd.Parameters.AddWithValue("@uid", this._uid);
@@ -91,7 +91,7 @@ namespace ZalvoBex.inc.message
 
 						cmd.ExecuteNonQuery();
 
-						SqliteCommand cmdLastInsert = database.command("SELECT last_insert_rowid();");
+						using SqliteCommand cmdLastInsert = database.command("SELECT last_insert_rowid();");
 						object ID = cmdLastInsert.ExecuteScalar();
 						if (ID != null && (long)ID > 0)
 						{
@@ -104,7 +104,7 @@ namespace ZalvoBex.inc.message
 					}
 					else
 					{
-						SqliteCommand cmd = database.command("UPDATE message SET uid = @uid, status = @status, mode = @mode, contact = @contact, message = @message, number = @number, date = @date WHERE id = @id");
+						using SqliteCommand cmd = database.command("UPDATE message SET uid = @uid, status = @status, mode = @mode, contact = @contact, message = @message, number = @number, date = @date WHERE id = @id");
 						cmd.Prepare();
 
 						cmd.Parameters.AddWithValue("@uid", this._uid);

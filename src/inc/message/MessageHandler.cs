@@ -25,8 +25,11 @@ namespace ZalvoBex.inc.message
 			this.gateway = ZalvoBex.SMSGateway;
 			this.database = ZalvoBex.Database;
 
-			SqliteCommand cmdMessageTBL = this.database.command("CREATE TABLE IF NOT EXISTS 'message' ( `id` INTEGER PRIMARY KEY AUTOINCREMENT, `uid` varchar ( 32 ) UNIQUE, `date` datetime, `status` varchar ( 16 ), `mode` varchar ( 32 ), `contact` varchar ( 32 ), `number` varchar ( 32 ), `message` text )");
-			cmdMessageTBL.ExecuteNonQuery();
+			if (this.database.isOpen)
+			{
+				SqliteCommand cmdMessageTBL = this.database.command("CREATE TABLE IF NOT EXISTS 'message' ( `id` INTEGER PRIMARY KEY AUTOINCREMENT, `uid` varchar ( 32 ) UNIQUE, `date` datetime, `status` varchar ( 16 ), `mode` varchar ( 32 ), `contact` varchar ( 32 ), `number` varchar ( 32 ), `message` text )");
+				cmdMessageTBL.ExecuteNonQuery();
+			}
 
 			updateTimer = new DispatcherTimer(DispatcherPriority.SystemIdle);
 			updateTimer.Tick += new EventHandler(this.onTickEvent);
@@ -58,7 +61,7 @@ namespace ZalvoBex.inc.message
 
 			if (oldStatus != message.status)
 			{
-				log.info("type='message' action='update status' uid='" + message.uid + "' status.old='" + oldStatus.ToString().ToLower() + "' status.new='" + status.ToString().ToLower() + "'");
+				log.info("type='message' action='update status' uid='" + message.uid + "' status.old='" + oldStatus.ToString().ToLower() + "' status.new='" + message.status.ToString().ToLower() + "'");
 			}
 		}
 		internal void onDeliveryMessageEvent(Message message, bool delivery)
@@ -100,11 +103,15 @@ namespace ZalvoBex.inc.message
 			//SQLITE
 			if (this.database.isOpen)
 			{
-				foreach (Message element in this.get())
+				// The same lock as the background load, which also uses the connection.
+				lock (this.messages)
 				{
-					if (element != null && !element.saved)
+					foreach (Message element in this.get())
 					{
-						element.save(this.database);
+						if (element != null && !element.saved)
+						{
+							element.save(this.database);
+						}
 					}
 				}
 			}
@@ -117,18 +124,22 @@ namespace ZalvoBex.inc.message
 				throw new ArgumentNullException();
 			}
 
-			this.messages.Add(message);
+			lock (this.messages)
+				this.messages.Add(message);
 			this.log.info("type='message' action='create' uid='" + message.uid + "'");
 		}
 		public List<Message> get(Message.MessageStatus status)
 		{
 			List<Message> messages = new List<Message>();
 
-			foreach (Message message in this.messages)
+			lock (this.messages)
 			{
-				if (message.status == status)
+				foreach (Message message in this.messages)
 				{
-					messages.Add(message);
+					if (message.status == status)
+					{
+						messages.Add(message);
+					}
 				}
 			}
 
@@ -141,11 +152,14 @@ namespace ZalvoBex.inc.message
 
 		public Message getUID(string uid)
 		{
-			foreach(Message message in this.messages)
+			lock (this.messages)
 			{
-				if (message.uid.Equals(uid))
+				foreach(Message message in this.messages)
 				{
-					return message;
+					if (message.uid.Equals(uid))
+					{
+						return message;
+					}
 				}
 			}
 
@@ -157,19 +171,24 @@ namespace ZalvoBex.inc.message
 		{
 			if (database.isOpen)
 			{
-				SqliteCommand cmd = database.command("SELECT * FROM message WHERE NOT status='" + Message.MessageStatus.DELETE.ToString() + "'");
-				SqliteDataReader reader = cmd.ExecuteReader();
-
-				while (reader.Read())
+				// Held while reading, so the timer tick neither walks the list nor saves over the
+				// connection meanwhile.
+				lock (this.messages)
 				{
-					try
+					using SqliteCommand cmd = database.command("SELECT * FROM message WHERE NOT status='" + Message.MessageStatus.DELETE.ToString() + "'");
+					using SqliteDataReader reader = cmd.ExecuteReader();
+
+					while (reader.Read())
 					{
-						Message message = new Message(reader);
-						this.messages.Add(message);
-					}
-					catch (Exception ex)
-					{
-						this.log.error("Cannot load Message from Database: " + ex.Message);
+						try
+						{
+							Message message = new Message(reader);
+							this.messages.Add(message);
+						}
+						catch (Exception ex)
+						{
+							this.log.error("Cannot load Message from Database: " + ex.Message);
+						}
 					}
 				}
 			}
