@@ -101,7 +101,7 @@ namespace ZalvoBex
         private void loadOutlookContacts()
         {
             // Removes earlier Outlook entries first, so reloading does not add each contact twice.
-            clearByType(form.send.Receivertem.Type.OUTLOOK);
+            clearByType(form.send.ReceiverItem.Type.OUTLOOK);
 
             try
             {
@@ -119,7 +119,7 @@ namespace ZalvoBex
                         {
                             List<inc.contacts.Contact> l = new List<inc.contacts.Contact>();
                             l.Add(new inc.contacts.Contact(contact.FullName, contact.MobileTelephoneNumber));
-                            form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.Receivertem.Type.OUTLOOK, contact.FullName, l));
+                            form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.ReceiverItem.Type.OUTLOOK, contact.FullName, l));
                             j++;
                         }
                     }
@@ -140,14 +140,14 @@ namespace ZalvoBex
         private void loadCache()
         {
             log.debug("load " + ZalvoBex.Settings.number_cache.Count + " numbers from cache");
-            clearByType(form.send.Receivertem.Type.CACHE);
+            clearByType(form.send.ReceiverItem.Type.CACHE);
 
             foreach (String number in ZalvoBex.Settings.number_cache)
             {
                 List<inc.contacts.Contact> l = new List<inc.contacts.Contact>();
                 // A cached number has no name, so the number serves as both name and number.
                 l.Add(new inc.contacts.Contact(number, number));
-                form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.Receivertem.Type.CACHE, number, l));
+                form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.ReceiverItem.Type.CACHE, number, l));
             }
 
             // Raises the flag so a number added at run time also shows in the drop-down on the
@@ -159,7 +159,7 @@ namespace ZalvoBex
         {
             log.debug("load " + groups.Count + " groups from SMS Gateway");
 
-            clearByType(form.send.Receivertem.Type.SMSGATEWAY_GROUP);
+            clearByType(form.send.ReceiverItem.Type.SMSGATEWAY_GROUP);
             foreach (inc.contacts.Group g in groups)
             {
                 List<inc.contacts.Contact> l = new List<inc.contacts.Contact>();
@@ -169,7 +169,7 @@ namespace ZalvoBex
                 {
                     l.Add(new inc.contacts.Contact(con.name, con.number));
                 }
-                form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.Receivertem.Type.SMSGATEWAY_GROUP, g.name, l));
+                form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.ReceiverItem.Type.SMSGATEWAY_GROUP, g.name, l));
             }
             updateContacts = true;
         }
@@ -178,18 +178,18 @@ namespace ZalvoBex
         {
             log.debug("load " + contacts.Count + " contacts from SMS Gateway");
 
-            clearByType(form.send.Receivertem.Type.SMSGATEWAY_CONTACT);
+            clearByType(form.send.ReceiverItem.Type.SMSGATEWAY_CONTACT);
 
             foreach (inc.contacts.Contact contact in contacts)
             {
                 // Each gateway contact becomes its own single-contact item.
-                form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.Receivertem.Type.SMSGATEWAY_CONTACT, contact.name, new List<inc.contacts.Contact>() { contact }));
+                form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.ReceiverItem.Type.SMSGATEWAY_CONTACT, contact.name, new List<inc.contacts.Contact>() { contact }));
             }
 
             updateContacts = true;
         }
 
-        private void clearByType(form.send.Receivertem.Type type)
+        private void clearByType(form.send.ReceiverItem.Type type)
         {
             log.debug("Clear selectable Items by type: " + type);
             // Walks over a copy made by ToList, so removing from the live list does not break the
@@ -209,7 +209,7 @@ namespace ZalvoBex
         /// </summary>
         public void addReceiver(ContactItem contact)
         {
-            form.send.Receivertem re = new form.send.Receivertem(form.send.Receivertem.Type.OUTLOOK);
+            form.send.ReceiverItem re = new form.send.ReceiverItem(form.send.ReceiverItem.Type.OUTLOOK);
             //set name to display
             re.display = contact.FullName;
             //create contact
@@ -241,7 +241,7 @@ namespace ZalvoBex
         {
             if (contact_search_comboBox.Text.Length > 0)
             {
-                form.send.Receivertem re;
+                form.send.ReceiverItem re;
 
                 //check if item was selected
                 if (contact_search_comboBox.SelectedIndex >= 0)
@@ -257,7 +257,7 @@ namespace ZalvoBex
                     // names that match no entry end up in the else branch.
                     if (long.TryParse(inc.contacts.Contact.convertNumber(contact_search_comboBox.Text), out nr))
                     {
-                        re = new form.send.Receivertem(form.send.Receivertem.Type.CACHE);
+                        re = new form.send.ReceiverItem(form.send.ReceiverItem.Type.CACHE);
                         //set name to display
                         re.display = contact_search_comboBox.Text;
                         //create contact
@@ -265,7 +265,7 @@ namespace ZalvoBex
                         //set label 
                         re.label = re.contacts[0].number;
                         //save numbers to cache
-                        if (re.type == form.send.Receivertem.Type.CACHE)
+                        if (re.type == form.send.ReceiverItem.Type.CACHE)
                         {
                             // The receiver keeps the text as typed, but the cache stores the
                             // converted form. Contains therefore compares converted strings, so
@@ -397,7 +397,7 @@ namespace ZalvoBex
             // is empty.
             while (receiver.getContacts().Count > 0)
             {
-                form.send.Receivertem re = receiver.getContacts()[0];
+                form.send.ReceiverItem re = receiver.getContacts()[0];
 
                 foreach (inc.contacts.Contact con in re.contacts)
                 {

@@ -32,7 +32,7 @@ namespace ZalvoBex.Tests
             f.ClickRibbon("sendButton");
             SendForm form = f.OpenForm<SendForm>();
             // The gateway's contacts and groups arrive a moment later.
-            WaitUntil(() => f.Ui(() => SelectableItem.items.Any(i => i.type == Receivertem.Type.SMSGATEWAY_GROUP)));
+            WaitUntil(() => f.Ui(() => SelectableItem.items.Any(i => i.type == ReceiverItem.Type.SMSGATEWAY_GROUP)));
             return form;
         }
 
@@ -67,7 +67,7 @@ namespace ZalvoBex.Tests
             });
         }
 
-        private static List<Receivertem> Receivers(SendForm form)
+        private static List<ReceiverItem> Receivers(SendForm form)
         {
             return Get<ReceiverControl>(form, "receiver").getContacts();
         }

@@ -3,7 +3,7 @@
  * title showing how many distinct numbers will receive the message. Items are held in items2send.
  * Adding an item, removing one, removing a group member and selecting an item all end in update,
  * which discards every row and rebuilds the rows from the list. Selection is the static
- * Receivertem.selectItem, so clicking a row marks it globally, and a selected group row grows to
+ * ReceiverItem.selectItem, so clicking a row marks it globally, and a selected group row grows to
  * list its members, each with its own remove icon.
  */
 using ZalvoBex.inc.contacts;
@@ -24,7 +24,7 @@ namespace ZalvoBex.form.send
         /// Order here is display order; add does not check for duplicates, so an item added twice
         /// gets two rows.
         /// </summary>
-        private List<Receivertem> items2send = new List<Receivertem>();
+        private List<ReceiverItem> items2send = new List<ReceiverItem>();
 
         public ReceiverControl(Panel panel, GroupBox contacts_groupBox)
         {
@@ -38,19 +38,19 @@ namespace ZalvoBex.form.send
 
         }
 
-        public void add(Receivertem vi)
+        public void add(ReceiverItem vi)
         {
             this.items2send.Add(vi);
             this.update();
         }
 
-        public void remove(Receivertem vi)
+        public void remove(ReceiverItem vi)
         {
             this.items2send.Remove(vi);
             this.update();
         }
 
-        public List<Receivertem>  getContacts()
+        public List<ReceiverItem>  getContacts()
         {
             return this.items2send;
         }
@@ -62,7 +62,7 @@ namespace ZalvoBex.form.send
                 this.controls[i].Dispose();
             this.controls.Clear();
 
-            foreach (Receivertem vi in items2send)
+            foreach (ReceiverItem vi in items2send)
             {
 
                 // Each row goes under the rows already added in this pass: y is the sum of their
@@ -93,7 +93,7 @@ namespace ZalvoBex.form.send
              
                 p.Controls.Add(createRemoveButton(vi));
                 // Only a selected group expands; every other row stays a single 32 pixel line.
-                if (vi.isSelected() && vi.type == Receivertem.Type.SMSGATEWAY_GROUP)
+                if (vi.isSelected() && vi.type == ReceiverItem.Type.SMSGATEWAY_GROUP)
                 {
                     // One 32 pixel line for the group header plus one per member, so a group of 3
                     // becomes 128 pixels high.
@@ -122,7 +122,7 @@ namespace ZalvoBex.form.send
             this.contacts_groupBox.Text = "Empfänger (" + countContacts2Send() + ")";
         }
 
-        private PictureBox createRemoveButton(Receivertem vi)
+        private PictureBox createRemoveButton(ReceiverItem vi)
         {
             PictureBox delIcon = new PictureBox();
             delIcon.Image = global::ZalvoBex.Properties.Resources.remove_14x14_inactive;
@@ -146,7 +146,7 @@ namespace ZalvoBex.form.send
             return delIcon;
         }
 
-        private PictureBox createRemoveButton(Receivertem vi, Contact contact, Point point)
+        private PictureBox createRemoveButton(ReceiverItem vi, Contact contact, Point point)
         {
             PictureBox delIcon = new PictureBox();
             delIcon.Image = global::ZalvoBex.Properties.Resources.remove_14x14_inactive;
@@ -183,7 +183,7 @@ namespace ZalvoBex.form.send
             return l;
         }
 
-        private Label createNameLabel(Receivertem vi)
+        private Label createNameLabel(ReceiverItem vi)
         {
             Label l = new Label();
             l.Text = vi.display;
@@ -212,7 +212,7 @@ namespace ZalvoBex.form.send
             return l;
         }
 
-        private Label createInfoLabel(Receivertem vi)
+        private Label createInfoLabel(ReceiverItem vi)
         {
             Label l = new Label();
             l.Text = vi.label;
@@ -239,15 +239,15 @@ namespace ZalvoBex.form.send
             return pb;
         }
 
-        private PictureBox createAvatar(Receivertem vi)
+        private PictureBox createAvatar(ReceiverItem vi)
         {
             PictureBox pb = new PictureBox();
 
-            if (vi.type == Receivertem.Type.SMSGATEWAY_CONTACT)
+            if (vi.type == ReceiverItem.Type.SMSGATEWAY_CONTACT)
                 pb.Image = global::ZalvoBex.Properties.Resources.galvibex_contact_30x30;
-            else if (vi.type == Receivertem.Type.OUTLOOK)
+            else if (vi.type == ReceiverItem.Type.OUTLOOK)
                 pb.Image = global::ZalvoBex.Properties.Resources.outlook_contact_30x30;
-            else if (vi.type == Receivertem.Type.SMSGATEWAY_GROUP)
+            else if (vi.type == ReceiverItem.Type.SMSGATEWAY_GROUP)
                 pb.Image = global::ZalvoBex.Properties.Resources.galvibex_group_30x30;
             else
                 pb.Image = global::ZalvoBex.Properties.Resources.contact_history_30x30;
@@ -268,7 +268,7 @@ namespace ZalvoBex.form.send
         /// Clicking never deselects: an item that is already selected is left alone and no redraw
         /// happens.
         /// </summary>
-        private void toggle(Receivertem vi)
+        private void toggle(ReceiverItem vi)
         {
             if (!vi.isSelected())
             {
@@ -284,7 +284,7 @@ namespace ZalvoBex.form.send
         private int countContacts2Send()
         {
             List<string> count = new List<string>();
-            foreach (Receivertem vi in this.items2send)
+            foreach (ReceiverItem vi in this.items2send)
             {
                 foreach (Contact c in vi.contacts)
                 {

@@ -1,6 +1,6 @@
 /*
  * Describes a recipient that can be chosen, a contact or a group with its contacts, and turns it
- * into a fresh Receivertem for the recipient list.
+ * into a fresh ReceiverItem for the recipient list.
  */
 using System.Collections.Generic;
 using ZalvoBex.inc.contacts;
@@ -12,12 +12,12 @@ namespace ZalvoBex.form.send
         public static List<SelectableItem> items = new List<SelectableItem>();
 
         private List<Contact> contacts;
-        public Receivertem.Type type { get; }
+        public ReceiverItem.Type type { get; }
 
         public string display { get; set; } = "";
         public string name { get; set; } = "";
 
-        public SelectableItem(Receivertem.Type type, string name, List<Contact> contacts)
+        public SelectableItem(ReceiverItem.Type type, string name, List<Contact> contacts)
         {
             this.name = name;
             this.type = type;
@@ -25,15 +25,15 @@ namespace ZalvoBex.form.send
             this.display = name;
             // Only groups show their size in display, for example "Team (4 Kontakte)";
             // createViewItem uses the plain name instead.
-            if (this.type == Receivertem.Type.SMSGATEWAY_GROUP)
+            if (this.type == ReceiverItem.Type.SMSGATEWAY_GROUP)
                 this.display += " (" + contacts.Count + " Kontakte)";
         }
 
-        public Receivertem createViewItem()
+        public ReceiverItem createViewItem()
         {
-            Receivertem vi = new Receivertem(this.type);
+            ReceiverItem vi = new ReceiverItem(this.type);
             vi.display = this.name;      
-            if (this.type != Receivertem.Type.SMSGATEWAY_GROUP && this.contacts.Count == 1)
+            if (this.type != ReceiverItem.Type.SMSGATEWAY_GROUP && this.contacts.Count == 1)
                 vi.label = this.contacts[0].number;            
 
             // Contacts are copied one by one into the new item's own list, so removing members

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 namespace ZalvoBex.form.send
 {
-    public class Receivertem
+    public class ReceiverItem
     {
         public enum Type
         {
@@ -18,9 +18,9 @@ namespace ZalvoBex.form.send
         /// One selection shared by all items; select replaces it, so at most one item is selected
         /// at a time.
         /// </summary>
-        public static Receivertem selectItem;
+        public static ReceiverItem selectItem;
 
-        public static List<Receivertem> items = new List<Receivertem>();
+        public static List<ReceiverItem> items = new List<ReceiverItem>();
         public Type type { get; }
         public string display { get; set; } = "";
         public string label { get; set; } = "";
@@ -64,7 +64,7 @@ namespace ZalvoBex.form.send
             selectItem = this;
         }
 
-        public Receivertem(Type t)
+        public ReceiverItem(Type t)
         {
             this.type = t;
         }
