@@ -71,7 +71,7 @@ namespace ZalvoBex {
 
 			// The number of messages loaded at first is the body height divided by 40, e.g. a
 			// 361-pixel body loads 9.
-			fillColums(body.Height / 40);
+			fillColumns(body.Height / 40);
 
 			this.body.MouseWheel += new System.Windows.Forms.MouseEventHandler(onMouseWheelEvent);
 
@@ -125,7 +125,7 @@ namespace ZalvoBex {
 		/// further back. Null entries and other statuses are skipped, and the method returns as
 		/// soon as length reaches zero.
 		/// </summary>
-		private void fillColums(int length) {
+		private void fillColumns(int length) {
 			List<Message> messages = ZalvoBex.Sender.get();
 
 			for(int i = messages.Count - 1; i >= 0 ; i--) {
@@ -213,7 +213,7 @@ namespace ZalvoBex {
 			// maximum. The saved value is written back because adding a message can move the
 			// scroll position.
 			if ( body.VerticalScroll.Value >= body.VerticalScroll.Maximum - body.VerticalScroll.LargeChange) {
-				fillColums(1);
+				fillColumns(1);
 				body.VerticalScroll.Value = VSV;
 			}
 		}

@@ -97,8 +97,9 @@ namespace ZalvoBex.form.history
                 items.Add((HistoryItem)control);
             }
 
-            // The parameters are swapped, so ids sort descending: 3, 7, 5 become 7, 5, 3.
-            items.Sort((HistoryItem y, HistoryItem x) => x.Message.id.CompareTo(y.Message.id));
+            // The second id is compared with the first, so ids sort descending: 3, 7, 5 become
+            // 7, 5, 3.
+            items.Sort((HistoryItem x, HistoryItem y) => y.Message.id.CompareTo(x.Message.id));
 
             int h = 0;
 

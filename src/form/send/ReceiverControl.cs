@@ -230,7 +230,7 @@ namespace ZalvoBex.form.send
             return l;
         }
 
-        private PictureBox createAvatar(Contact ccotact, Point point, Image image)
+        private PictureBox createAvatar(Contact contact, Point point, Image image)
         {
             PictureBox pb = new PictureBox();
             pb.Image = image;
