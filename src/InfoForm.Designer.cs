@@ -112,10 +112,10 @@ namespace ZalvoBex
 
         private void setMessageContent()
         {
-            message_waiting.Text    =   message_waiting.Text.Replace("n/a",     ZalvoBex.Sender.get(inc.message.Message.MessageStatus.READY).Count.ToString() ?? "");
-            message_delivery.Text   =   message_delivery.Text.Replace("n/a",    ZalvoBex.Sender.get(inc.message.Message.MessageStatus.DELIVERY).Count.ToString() ?? "");
-            message_sent.Text       =   message_sent.Text.Replace("n/a",        ZalvoBex.Sender.get(inc.message.Message.MessageStatus.SENT).Count.ToString() ?? "");
-            message_failed.Text     =   message_failed.Text.Replace("n/a",      ZalvoBex.Sender.get(inc.message.Message.MessageStatus.FAIL).Count.ToString() ?? "");
+            message_waiting.Text    =   message_waiting.Text.Replace("n/a",     ZalvoBex.Sender.get(inc.message.Message.MessageStatus.READY).Count.ToString());
+            message_delivery.Text   =   message_delivery.Text.Replace("n/a",    ZalvoBex.Sender.get(inc.message.Message.MessageStatus.DELIVERY).Count.ToString());
+            message_sent.Text       =   message_sent.Text.Replace("n/a",        ZalvoBex.Sender.get(inc.message.Message.MessageStatus.SENT).Count.ToString());
+            message_failed.Text     =   message_failed.Text.Replace("n/a",      ZalvoBex.Sender.get(inc.message.Message.MessageStatus.FAIL).Count.ToString());
         }
 
         private void setVersionContent() {

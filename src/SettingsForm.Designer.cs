@@ -2,7 +2,7 @@ namespace ZalvoBex
 {
     partial class SettingsForm
     {
-        private System.ComponentModel.IContainer components;
+        private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
         {

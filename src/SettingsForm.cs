@@ -23,7 +23,6 @@ namespace ZalvoBex
         public SettingsForm()
         {
             this.log = ZalvoBex.Log("SettingsForm");
-            this.components = null;
             this.InitializeComponent();
             // Runs before Load, so the status label and icon are already set when the form first
             // appears; it queries the gateway synchronously on the UI thread.
@@ -64,8 +63,8 @@ namespace ZalvoBex
             // Saved values must lie within the designer range of 1 to 999, or NumericUpDown
             // throws; a value other than the designer default of 30 raises ValueChanged, which
             // saves settings again.
-            this.numericUpDown_log.Value = (decimal)ZalvoBex.Settings.log_remove_after_days;
-            this.numericUpDown_message.Value = (decimal)ZalvoBex.Settings.message_remove_after_days;
+            this.numericUpDown_log.Value = ZalvoBex.Settings.log_remove_after_days;
+            this.numericUpDown_message.Value = ZalvoBex.Settings.message_remove_after_days;
         }
 
         /// <summary>
@@ -161,15 +160,15 @@ namespace ZalvoBex
             {
                 if(icon == ConnectionMessageIcon.OK)
                 {
-                    this.connectionMessageIcon.Image = (System.Drawing.Image)Resources.CheckBox_48x;
+                    this.connectionMessageIcon.Image = Resources.CheckBox_48x;
                 }
                 else if (icon == ConnectionMessageIcon.WARNING)
                 {
-                    this.connectionMessageIcon.Image = (System.Drawing.Image)Resources.WarningBox_48x;
+                    this.connectionMessageIcon.Image = Resources.WarningBox_48x;
                 }
                 else if (icon == ConnectionMessageIcon.LOAD)
                 {
-                    this.connectionMessageIcon.Image = (System.Drawing.Image)Resources.Loading_Blue_32x;
+                    this.connectionMessageIcon.Image = Resources.Loading_Blue_32x;
                 }
 
                 this.connectionMessageText.Text = message;

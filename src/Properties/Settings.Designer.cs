@@ -6,7 +6,7 @@ namespace ZalvoBex.Properties
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "16.7.0.0")]
 	internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase
 	{
-		private static Settings defaultInstance = (Settings)global::System.Configuration.ApplicationSettingsBase.Synchronized((global::System.Configuration.ApplicationSettingsBase) new Settings());
+		private static Settings defaultInstance = (Settings)global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings());
 
 		public static Settings Default
 		{
@@ -22,7 +22,7 @@ namespace ZalvoBex.Properties
 		public string gw_ip
 		{
 			get => (string)this["gw_ip"];
-			set => this["gw_ip"] = (object)value;
+			set => this["gw_ip"] = value;
 		}
 
 		[global::System.Configuration.UserScopedSetting]
@@ -31,7 +31,7 @@ namespace ZalvoBex.Properties
 		public string gw_user
 		{
 			get => (string)this["gw_user"];
-			set => this["gw_user"] = (object)value;
+			set => this["gw_user"] = value;
 		}
 
 		[global::System.Configuration.UserScopedSetting]
@@ -40,7 +40,7 @@ namespace ZalvoBex.Properties
 		public string gw_password
 		{
 			get => (string)this["gw_password"];
-			set => this["gw_password"] = (object)value;
+			set => this["gw_password"] = value;
 		}
 
 		[global::System.Configuration.UserScopedSetting]
@@ -48,7 +48,7 @@ namespace ZalvoBex.Properties
 		public List<string> number_cache
 		{
 			get => (List<string>)this["number_cache"];
-			set => this["number_cache"] = (object)value;
+			set => this["number_cache"] = value;
 		}
 
 		[global::System.Configuration.UserScopedSetting]
@@ -57,7 +57,7 @@ namespace ZalvoBex.Properties
 		public bool number_cache_enabled
 		{
 			get => (bool)this["number_cache_enabled"];
-			set => this["number_cache_enabled"] = (object)value;
+			set => this["number_cache_enabled"] = value;
 		}
 
 		[global::System.Configuration.UserScopedSetting]
@@ -66,7 +66,7 @@ namespace ZalvoBex.Properties
 		public int default_mode
 		{
 			get => (int)this["default_mode"];
-			set => this["default_mode"] = (object)value;
+			set => this["default_mode"] = value;
 		}
 
 		[global::System.Configuration.UserScopedSetting]
@@ -75,7 +75,7 @@ namespace ZalvoBex.Properties
 		public int sendform_width
 		{
 			get => (int)this["sendform_width"];
-			set => this["sendform_width"] = (object)value;
+			set => this["sendform_width"] = value;
 		}
 
 		[global::System.Configuration.UserScopedSetting]
@@ -84,7 +84,7 @@ namespace ZalvoBex.Properties
 		public int sendform_height
 		{
 			get => (int)this["sendform_height"];
-			set => this["sendform_height"] = (object)value;
+			set => this["sendform_height"] = value;
 		}
 
 		[global::System.Configuration.UserScopedSetting]
@@ -93,7 +93,7 @@ namespace ZalvoBex.Properties
 		public bool sendform_maximized
 		{
 			get => (bool)this["sendform_maximized"];
-			set => this["sendform_maximized"] = (object)value;
+			set => this["sendform_maximized"] = value;
 		}
 
 		[global::System.Configuration.UserScopedSetting]
@@ -102,7 +102,7 @@ namespace ZalvoBex.Properties
 		public int log_remove_after_days
 		{
 			get => (int)this["log_remove_after_days"];
-			set => this["log_remove_after_days"] = (object)value;
+			set => this["log_remove_after_days"] = value;
 		}
 
 		[global::System.Configuration.UserScopedSetting]
@@ -111,7 +111,7 @@ namespace ZalvoBex.Properties
 		public int message_remove_after_days
 		{
 			get => (int)this["message_remove_after_days"];
-			set => this["message_remove_after_days"] = (object)value;
+			set => this["message_remove_after_days"] = value;
 		}
 
 		[global::System.Configuration.UserScopedSetting]
@@ -120,7 +120,7 @@ namespace ZalvoBex.Properties
 		public bool debug
 		{
 			get => (bool)this["debug"];
-			set => this["debug"] = (object)value;
+			set => this["debug"] = value;
 		}
 
 		[global::System.Configuration.UserScopedSetting]
@@ -129,7 +129,7 @@ namespace ZalvoBex.Properties
 		public bool gw_use_ssl
 		{
 			get => (bool)this["gw_use_ssl"];
-			set => this["gw_use_ssl"] = (object)value;
+			set => this["gw_use_ssl"] = value;
 		}
 	}
 }

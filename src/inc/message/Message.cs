@@ -86,7 +86,7 @@ namespace ZalvoBex.inc.message
 						cmd.Parameters.AddWithValue("@mode", this._mode.ToString());
 						cmd.Parameters.AddWithValue("@contact", this._contact.name);
 						cmd.Parameters.AddWithValue("@message", this._message);
-						cmd.Parameters.AddWithValue("@number", this._contact.number.ToString());
+						cmd.Parameters.AddWithValue("@number", this._contact.number);
 						cmd.Parameters.AddWithValue("@date", this._date.ToString("yyyy-MM-dd HH:mm:ss.fff"));
 
 						cmd.ExecuteNonQuery();
@@ -112,7 +112,7 @@ namespace ZalvoBex.inc.message
 						cmd.Parameters.AddWithValue("@mode", this._mode.ToString());
 						cmd.Parameters.AddWithValue("@contact", this._contact.name);
 						cmd.Parameters.AddWithValue("@message", this._message);
-						cmd.Parameters.AddWithValue("@number", this._contact.number.ToString());
+						cmd.Parameters.AddWithValue("@number", this._contact.number);
 						cmd.Parameters.AddWithValue("@date", this._date.ToString("yyyy-MM-dd HH:mm:ss.fff"));
 						cmd.Parameters.AddWithValue("@id", this._id);
 
