@@ -95,7 +95,8 @@ namespace ZalvoBex
             log.debug("Sort contacts by Name");
             // Sorts the shared list in place by display text. The combo box index maps straight
             // into this list, so the order must match the order used at bind time.
-            form.send.SelectableItem.items.Sort(delegate (form.send.SelectableItem x, form.send.SelectableItem y) { return x.display.CompareTo(y.display); });
+            lock (form.send.SelectableItem.items)
+                form.send.SelectableItem.items.Sort(delegate (form.send.SelectableItem x, form.send.SelectableItem y) { return x.display.CompareTo(y.display); });
         }
 
         private void loadOutlookContacts()
@@ -119,7 +120,8 @@ namespace ZalvoBex
                         {
                             List<inc.contacts.Contact> l = new List<inc.contacts.Contact>();
                             l.Add(new inc.contacts.Contact(contact.FullName, contact.MobileTelephoneNumber));
-                            form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.ReceiverItem.Type.OUTLOOK, contact.FullName, l));
+                            lock (form.send.SelectableItem.items)
+                                form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.ReceiverItem.Type.OUTLOOK, contact.FullName, l));
                             j++;
                         }
                     }
@@ -147,7 +149,8 @@ namespace ZalvoBex
                 List<inc.contacts.Contact> l = new List<inc.contacts.Contact>();
                 // A cached number has no name, so the number serves as both name and number.
                 l.Add(new inc.contacts.Contact(number, number));
-                form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.ReceiverItem.Type.CACHE, number, l));
+                lock (form.send.SelectableItem.items)
+                    form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.ReceiverItem.Type.CACHE, number, l));
             }
 
             // Raises the flag so a number added at run time also shows in the drop-down on the
@@ -169,7 +172,8 @@ namespace ZalvoBex
                 {
                     l.Add(new inc.contacts.Contact(con.name, con.number));
                 }
-                form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.ReceiverItem.Type.SMSGATEWAY_GROUP, g.name, l));
+                lock (form.send.SelectableItem.items)
+                    form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.ReceiverItem.Type.SMSGATEWAY_GROUP, g.name, l));
             }
             updateContacts = true;
         }
@@ -183,7 +187,8 @@ namespace ZalvoBex
             foreach (inc.contacts.Contact contact in contacts)
             {
                 // Each gateway contact becomes its own single-contact item.
-                form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.ReceiverItem.Type.SMSGATEWAY_CONTACT, contact.name, new List<inc.contacts.Contact>() { contact }));
+                lock (form.send.SelectableItem.items)
+                    form.send.SelectableItem.items.Add(new form.send.SelectableItem(form.send.ReceiverItem.Type.SMSGATEWAY_CONTACT, contact.name, new List<inc.contacts.Contact>() { contact }));
             }
 
             updateContacts = true;
@@ -193,12 +198,16 @@ namespace ZalvoBex
         {
             log.debug("Clear selectable Items by type: " + type);
             // Walks over a copy made by ToList, so removing from the live list does not break the
-            // enumeration.
-            foreach (form.send.SelectableItem si in form.send.SelectableItem.items.ToList())
+            // enumeration. The gateway's callbacks run on threads of their own, so every change of
+            // the shared list takes its lock.
+            lock (form.send.SelectableItem.items)
             {
-                if (si.type == type)
+                foreach (form.send.SelectableItem si in form.send.SelectableItem.items.ToList())
                 {
-                    form.send.SelectableItem.items.Remove(si);
+                    if (si.type == type)
+                    {
+                        form.send.SelectableItem.items.Remove(si);
+                    }
                 }
             }
         }
@@ -331,7 +340,8 @@ namespace ZalvoBex
                 contact_search_comboBox.ValueMember = "name";
                 // Binds a copy of the list, so the drop-down changes only when the flag is raised
                 // again.
-                contact_search_comboBox.DataSource = form.send.SelectableItem.items.ToArray();
+                lock (form.send.SelectableItem.items)
+                    contact_search_comboBox.DataSource = form.send.SelectableItem.items.ToArray();
                 // Clears the selection, so a later free-text entry is not taken as a pick by
                 // index.
                 contact_search_comboBox.SelectedIndex = -1;

@@ -140,6 +140,21 @@ namespace ZalvoBex.Tests
         }
 
         [Fact]
+        public void Gateway_contacts_and_groups_arriving_at_once_all_reach_the_list()
+        {
+            SendForm form = OpenSend();
+            List<Contact> contacts = ZalvoBex.SMSGateway.getGatewayContacts();
+            List<Group> groups = ZalvoBex.SMSGateway.getGatewayGroups();
+            // The gateway's answers come back on threads of their own, which change the one shared list.
+            System.Threading.Tasks.Task loadContacts = System.Threading.Tasks.Task.Run(() => { for (int i = 0; i < 1000; i++) Call(form, "loadGatewayContacts", contacts); });
+            System.Threading.Tasks.Task loadGroups = System.Threading.Tasks.Task.Run(() => { for (int i = 0; i < 1000; i++) Call(form, "loadGatewayGroups", groups); });
+            System.Threading.Tasks.Task.WaitAll(loadContacts, loadGroups);
+            Assert.Equal(contacts.Count, SelectableItem.items.Count(i => i.type == ReceiverItem.Type.SMSGATEWAY_CONTACT));
+            Assert.Equal(groups.Count, SelectableItem.items.Count(i => i.type == ReceiverItem.Type.SMSGATEWAY_GROUP));
+            f.Ui(() => form.Close());
+        }
+
+        [Fact]
         public void Send_button_takes_the_contacts_selected_in_Outlook_as_receivers()
         {
             // Dora has a mobile number, Frida has none.
