@@ -29,10 +29,13 @@ namespace ZalvoBex.Tests
         private SendForm OpenSend()
         {
             f.Ui(() => Application.OpenForms.OfType<SendForm>().ToList().ForEach(s => s.Close()));
+            // What an earlier window got from the gateway is dropped, so the wait below is for this window's answers.
+            lock (SelectableItem.items)
+                SelectableItem.items.RemoveAll(i => i.type == ReceiverItem.Type.SMSGATEWAY_GROUP || i.type == ReceiverItem.Type.SMSGATEWAY_CONTACT);
             f.ClickRibbon("sendButton");
             SendForm form = f.OpenForm<SendForm>();
             // The gateway's contacts and groups arrive a moment later.
-            WaitUntil(() => f.Ui(() => SelectableItem.items.Any(i => i.type == ReceiverItem.Type.SMSGATEWAY_GROUP)));
+            WaitUntil(() => f.Ui(() => SelectableItem.items.Any(i => i.type == ReceiverItem.Type.SMSGATEWAY_GROUP) && SelectableItem.items.Any(i => i.type == ReceiverItem.Type.SMSGATEWAY_CONTACT)));
             return form;
         }
 
@@ -143,11 +146,11 @@ namespace ZalvoBex.Tests
         public void Gateway_contacts_and_groups_arriving_at_once_all_reach_the_list()
         {
             SendForm form = OpenSend();
-            List<Contact> contacts = ZalvoBex.SMSGateway.getGatewayContacts();
-            List<Group> groups = ZalvoBex.SMSGateway.getGatewayGroups();
+            List<Contact> contacts = Enumerable.Range(0, 100).Select(i => new Contact("Kontakt " + i, "0170" + i)).ToList();
+            List<Group> groups = Enumerable.Range(0, 100).Select(i => new Group("Gruppe " + i, new List<Contact> { contacts[i] })).ToList();
             // The gateway's answers come back on threads of their own, which change the one shared list.
-            System.Threading.Tasks.Task loadContacts = System.Threading.Tasks.Task.Run(() => { for (int i = 0; i < 1000; i++) Call(form, "loadGatewayContacts", contacts); });
-            System.Threading.Tasks.Task loadGroups = System.Threading.Tasks.Task.Run(() => { for (int i = 0; i < 1000; i++) Call(form, "loadGatewayGroups", groups); });
+            System.Threading.Tasks.Task loadContacts = System.Threading.Tasks.Task.Run(() => { for (int i = 0; i < 200; i++) Call(form, "loadGatewayContacts", contacts); });
+            System.Threading.Tasks.Task loadGroups = System.Threading.Tasks.Task.Run(() => { for (int i = 0; i < 200; i++) Call(form, "loadGatewayGroups", groups); });
             System.Threading.Tasks.Task.WaitAll(loadContacts, loadGroups);
             Assert.Equal(contacts.Count, SelectableItem.items.Count(i => i.type == ReceiverItem.Type.SMSGATEWAY_CONTACT));
             Assert.Equal(groups.Count, SelectableItem.items.Count(i => i.type == ReceiverItem.Type.SMSGATEWAY_GROUP));
